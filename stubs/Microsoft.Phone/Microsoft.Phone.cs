@@ -21,7 +21,7 @@ namespace Microsoft.Phone.Controls
         public event EventHandler<NavigationFailedEventArgs> NavigationFailed;
 
         // Opens the page whose XAML the app's assembly holds under the uri's path.
-        public bool Navigate(Uri source)
+        public void Navigate(Uri source)
         {
             Assembly assembly = Application.Current.GetType().Assembly;
             Type pageType = null;
@@ -34,13 +34,12 @@ namespace Microsoft.Phone.Controls
             if (pageType == null || !pageType.IsSubclassOf(typeof(PhoneApplicationPage)))
             {
                 NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
-                return false;
+                return;
             }
             var page = (PhoneApplicationPage)Activator.CreateInstance(pageType);
             Content = page;
             Navigated?.Invoke(this, new NavigationEventArgs());
             page.RaiseLoaded();
-            return true;
         }
     }
 }

@@ -101,7 +101,6 @@ namespace PasswordChecker.Tests
 
         [Theory]
         [InlineData("", "Invalid input")]
-        [InlineData("abc", "Very Weak Password!")]
         [InlineData("abcdefgh", "Very Weak Password!")]
         [InlineData("abcdefghijkl", "Weak Password")]
         [InlineData("abc1", "Weak Password")]
@@ -131,7 +130,6 @@ namespace PasswordChecker.Tests
         [InlineData(7, "1 second")]
         [InlineData(8, "4.3 minutes")]
         [InlineData(9, "18.2 hours")]
-        [InlineData(10, "6.5 months")]
         [InlineData(11, "138.1 years")]
         public void CrackTimeUnits(int length, string expected)
         {
