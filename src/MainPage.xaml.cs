@@ -30,7 +30,6 @@ namespace PasswordChecker
         {
             try
             {
-                string sample = inputText;
                 int counter = 0;
                 // count is the next free hint block: 1 is textBlockFel, 2 textBlockFelTva, 3
                 // textBlockFelTre.
@@ -38,13 +37,13 @@ namespace PasswordChecker
                 // Score: one point for any non-empty length, plus one each for 12 or more
                 // characters, a digit, mixed case and a listed special character. Empty input
                 // scores 0 and shows Invalid input.
-                if (sample.Length < 8 && sample.Length >= 1)
+                if (inputText.Length < 8 && inputText.Length >= 1)
                     counter = 1;
-                if (sample.Length >= 8)
+                if (inputText.Length >= 8)
                     counter++;
-                if (sample.Length >= 12)
+                if (inputText.Length >= 12)
                     counter++;
-                if (Regex.IsMatch(sample, @"\d+"))
+                if (Regex.IsMatch(inputText, @"\d+"))
                 {
                     counter++;
                 }
@@ -54,7 +53,7 @@ namespace PasswordChecker
                     textBlockFel.Text = "You should use numbers in your password, aswell";
                 }
                 // Both cases are needed; either one alone earns no point.
-                if (Regex.IsMatch(sample, @"[a-z]") && Regex.IsMatch(sample, @"[A-Z]"))
+                if (Regex.IsMatch(inputText, @"[a-z]") && Regex.IsMatch(inputText, @"[A-Z]"))
                 {
                     counter++;
                 }
@@ -72,7 +71,7 @@ namespace PasswordChecker
                     }
                 }
                 // Characters outside this set, such as a space or comma, earn no point.
-                if (Regex.IsMatch(sample, @"[!@#\$%\^&\*\?_~\-\(\);\.\+:]+"))
+                if (Regex.IsMatch(inputText, @"[!@#\$%\^&\*\?_~\-\(\);\.\+:]+"))
                 {
                     counter++;
                 }
@@ -87,7 +86,7 @@ namespace PasswordChecker
                 }
                 // Over 16 characters always rates Very Strong, so this override must follow every
                 // increment.
-                if (sample.Length > 16)
+                if (inputText.Length > 16)
                 {
                     counter = 5;
                 }
