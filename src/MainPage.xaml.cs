@@ -139,7 +139,7 @@ namespace PasswordChecker
         {
             try
             {
-                string temppSize;
+                string timeUnit;
 
                 // Estimated crack time in seconds is 2^(8n-56) for n characters. For n=8 that is
                 // 256 s, shown as 4.3 minutes; for n=10 it is 16,777,216 s, shown as 6.5 months.
@@ -152,13 +152,13 @@ namespace PasswordChecker
                     // Length 6 gives 2^-8 s, shown as 3.9 milliseconds; length 5 rounds to 0.
                     pResult = pResult * 1000;
                     pResult = Math.Round(pResult, 1);
-                    temppSize = "milliseconds";
+                    timeUnit = "milliseconds";
                 }
                 else if (inputText.Length == 7)
                 {
                     // Length 7 gives exactly 2^0, one second.
                     pResult = 1;
-                    temppSize = "second";
+                    timeUnit = "second";
                 }
                 else
                 {
@@ -178,42 +178,42 @@ namespace PasswordChecker
                                 {
                                     pResult = pResult / 12;
                                     pResult = Math.Round(pResult, 1);
-                                    temppSize = "years";
+                                    timeUnit = "years";
                                 }
                                 else
                                 {
                                     pResult = Math.Round(pResult, 1);
-                                    temppSize = "months";
+                                    timeUnit = "months";
                                 }
                             }
                             else
                             {
                                 pResult = Math.Round(pResult, 1);
-                                temppSize = "days";
+                                timeUnit = "days";
                             }
                         }
                         else
                         {
                             pResult = Math.Round(pResult, 1);
-                            temppSize = "hours";
+                            timeUnit = "hours";
                         }
                     }
                     else //minutes
                     {
                         pResult = Math.Round(pResult, 1);
-                        temppSize = "minutes";
+                        timeUnit = "minutes";
                     }
                 }
                 // Lengths 0 to 4 also ran through the minutes branch above; only this label is
                 // kept for them.
                 if (inputText.Length <= 4)
                 {
-                    temppSize = "instantaneously";
+                    timeUnit = "instantaneously";
                 }
                 if(inputText.Length > 4)
-                    crackedInTimeTextBlock.Text = pResult.ToString() + " " + temppSize;
+                    crackedInTimeTextBlock.Text = pResult.ToString() + " " + timeUnit;
                 else
-                    crackedInTimeTextBlock.Text = temppSize;
+                    crackedInTimeTextBlock.Text = timeUnit;
             }
             catch(Exception exp)
                     {
